@@ -81,8 +81,7 @@ public class JobTests
 	public void LapTimerCountsWholeSecondsFromZero()
 	{
 		LapTimer.totTime = 99;
-		new GameObject("Clock").AddComponent<LapTimer>();
-		Host.Frame(0);
+		new GameObject("Clock").AddComponent<LapTimer>().Start();
 		Assert.Equal(0, LapTimer.totTime);
 		for (int i = 0; i < 5; i++)
 			Host.Frame(2.5f);
