@@ -16,6 +16,6 @@ public class DestroyTimerScript : MonoBehaviour {
         
         // Fires once timer reaches destroyAfter; zero or less destroys on the first frame.
         if (!(destroyAfter > timer))
-            GameObject.Destroy((Object)(transform.gameObject));
+            Destroy(gameObject);
     }
 }

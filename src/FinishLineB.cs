@@ -19,31 +19,31 @@ public class FinishLineB : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider obj)
 	{
-		if (((Component)obj).gameObject.tag == "John")
+		if (obj.gameObject.tag == "John")
 		{
-			if ((bool)GameObject.Find("John"))
+			if (GameObject.Find("John"))
 			{
 				GameObject.Find("John").rigidbody.isKinematic = true;
 				PlayerPrefs.SetInt("JohnTime", LapTimer.totTime);
 			}
 		}
-		else if (((Component)obj).gameObject.tag == "Smith")
+		else if (obj.gameObject.tag == "Smith")
 		{
-			if ((bool)GameObject.Find("Smith"))
+			if (GameObject.Find("Smith"))
 			{
 				GameObject.Find("Smith").rigidbody.isKinematic = true;
 				PlayerPrefs.SetInt("SmithTime", LapTimer.totTime);
 			}
 		}
-		else if (((Component)obj).gameObject.tag == "TomGrooser")
+		else if (obj.gameObject.tag == "TomGrooser")
 		{
-			if ((bool)GameObject.Find("TomGrooser"))
+			if (GameObject.Find("TomGrooser"))
 			{
 				GameObject.Find("TomGrooser").rigidbody.isKinematic = true;
 				PlayerPrefs.SetInt("TomGrooserTime", LapTimer.totTime);
 			}
 		}
-		else if (((Component)obj).gameObject.tag == "Peter" && (bool)GameObject.Find("Peter"))
+		else if (obj.gameObject.tag == "Peter" && GameObject.Find("Peter"))
 		{
 			GameObject.Find("Peter").rigidbody.isKinematic = true;
 			PlayerPrefs.SetInt("PeterTime", LapTimer.totTime);

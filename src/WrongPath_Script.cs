@@ -38,7 +38,7 @@ public class WrongPath_Script : MonoBehaviour
 		System.Collections.IEnumerator i = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(objectTransforms);
 		while (i.MoveNext())
 		{
-			object objectTransform = (object)i.Current;
+			object objectTransform = i.Current;
 			if (!(objectTransform is Transform))
 			{
 				objectTransform = Boo.Lang.Runtime.RuntimeServices.Coerce(objectTransform, typeof(Transform));
