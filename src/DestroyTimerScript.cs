@@ -15,7 +15,7 @@ public class DestroyTimerScript : MonoBehaviour {
         timer = timer + Time.deltaTime;
         
         // Fires once timer reaches destroyAfter; zero or less destroys on the first frame.
-        if (!(destroyAfter > timer))
+        if (timer >= destroyAfter)
             Destroy(gameObject);
     }
 }

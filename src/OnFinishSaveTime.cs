@@ -29,7 +29,7 @@ public class OnFinishSaveTime : MonoBehaviour {
     /// </summary>
     public virtual void Start() {
         for (int a = 1; a <= 5; a++)
-            PlayerPrefs.SetInt(("Player" + a), 0);
+            PlayerPrefs.SetInt("Player" + a, 0);
     }
     
     public virtual void Update() {
@@ -42,7 +42,7 @@ public class OnFinishSaveTime : MonoBehaviour {
                     playOnce1 = false;
                     counter++;
                     Debug.Log(obj.gameObject.name);
-                    PlayerPrefs.SetInt(("Player" + counter), LapTimer.totTime);
+                    PlayerPrefs.SetInt("Player" + counter, LapTimer.totTime);
                 }
                 
                 // Keeps a Player object out of the bike-tag checks below.
@@ -55,7 +55,7 @@ public class OnFinishSaveTime : MonoBehaviour {
                 playOnce2 = false;
                 counter++;
                 Debug.Log(obj.gameObject.tag);
-                PlayerPrefs.SetInt(("Player" + counter), LapTimer.totTime);
+                PlayerPrefs.SetInt("Player" + counter, LapTimer.totTime);
             }
         }
         else if (obj.gameObject.tag == "bike-2" && playOnce3) {
@@ -63,7 +63,7 @@ public class OnFinishSaveTime : MonoBehaviour {
                 playOnce3 = false;
                 counter++;
                 Debug.Log(obj.gameObject.tag);
-                PlayerPrefs.SetInt(("Player" + counter), LapTimer.totTime);
+                PlayerPrefs.SetInt("Player" + counter, LapTimer.totTime);
             }
         }
         else if (obj.gameObject.tag == "bike-3" && playOnce4) {
@@ -71,7 +71,7 @@ public class OnFinishSaveTime : MonoBehaviour {
                 playOnce4 = false;
                 counter++;
                 Debug.Log(obj.gameObject.tag);
-                PlayerPrefs.SetInt(("Player" + counter), LapTimer.totTime);
+                PlayerPrefs.SetInt("Player" + counter, LapTimer.totTime);
             }
         }
         else if (obj.gameObject.tag == "bike-4" && playOnce5) {
@@ -79,7 +79,7 @@ public class OnFinishSaveTime : MonoBehaviour {
                 playOnce5 = false;
                 counter++;
                 Debug.Log(obj.gameObject.tag);
-                PlayerPrefs.SetInt(("Player" + counter), LapTimer.totTime);
+                PlayerPrefs.SetInt("Player" + counter, LapTimer.totTime);
             }
         }
     }

@@ -79,7 +79,7 @@ public class WrongPath_Script : MonoBehaviour
 	public virtual void GetSteer()
 	{
 		Transform nextPath = path[currentPathObj] as Transform;
-		Vector3 relativePoint = transform.InverseTransformPoint(new Vector3(nextPath.position.x, nextPath.position.y, nextPath.position.z));
+		Vector3 relativePoint = transform.InverseTransformPoint(nextPath.position);
 
 		Debug.Log(relativePoint.magnitude);
 
